@@ -37,7 +37,7 @@ namespace selvaLin.TestQuiz
         {
 
             TitleControl.EditUrl = SiteRoot
-               + "/TestQuiz/TestQuizEdit.aspx";
+               + "/TestQuiz/Admin/TestQuizEditPage.aspx";
             TitleControl.Visible = !this.RenderInWebPartMode;
 
             if (ModuleConfiguration != null)

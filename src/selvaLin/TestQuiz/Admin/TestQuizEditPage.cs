@@ -53,13 +53,24 @@ namespace selvaLin.TestQuiz.Admin
             {
                 if (featureGuid == Guid.Empty) return;
                 TestQuizBUS itme = res.Fetch(featureGuid);
+                txtLevelQuiz.Text = itme.LevelQuiz.ToInvariantString();
                 edQuestion.Text = itme.Question;
                 txtAnswer.Text = itme.Answer;
                 txtExpression.Text = itme.Expression;
 
             }
         }
-       
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            TestQuizBUS itme = featureGuid == Guid.Empty ? new TestQuizBUS() : res.Fetch(featureGuid);
+            itme.ModuleId = moduleId;
+            itme.LevelQuiz = int.Parse(txtLevelQuiz.Text);
+            itme.Question = edQuestion.Text;
+            itme.Expression = txtExpression.Text;
+            itme.Answer = txtAnswer.Text;
+            res.Save(itme);
+        }
+
         private void PopulateLabels()
         {
             
@@ -71,12 +82,14 @@ namespace selvaLin.TestQuiz.Admin
         {
             pageId = WebUtils.ParseInt32FromQueryString("pageid", pageId);
             moduleId = WebUtils.ParseInt32FromQueryString("mid", moduleId);
+            featureGuid = WebUtils.ParseGuidFromQueryString("itemid", featureGuid);
 
         }
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
             this.Load += new EventHandler(Page_Load);
+            btnSave.Click += new EventHandler(btnSave_Click);
         }
     }
 }

@@ -85,7 +85,7 @@ namespace selvaLin.TestQuiz.Admin
             PopulateLabels();
             PopulateControls();
             BindCbox();        
-            BindGrid();
+            if (!IsPostBack) BindGrid();
         }
         private void BindCbox()
         {
@@ -133,7 +133,7 @@ namespace selvaLin.TestQuiz.Admin
             TestQuizBUS tes = new TestQuizBUS();
             tes.ModuleGuid = ModuleGuid;
             tes.ModuleId = ModuleId;
-            tes.LevelQuiz = cbLevelQuiz.SelectedIndex;
+            tes.LevelQuiz = int.Parse(cbLevelQuiz.SelectedValue);
             tes.Question = edQuestion.Text;
             tes.Answer = edAnswer.Text;
             res.Save(tes);
@@ -146,7 +146,7 @@ namespace selvaLin.TestQuiz.Admin
         }
         private void LoadSettings()
         {
-            pageNumber = WebUtils.ParseInt32FromQueryString("pagenumber", 1);
+            pageNumber = WebUtils.ParseInt32FromQueryString("pagenumber" + ModuleId.ToInvariantString(), 1);
             edQuestion.WebEditor.ToolBar = ToolBar.FullWithTemplates;
             edAnswer.WebEditor.ToolBar = ToolBar.FullWithTemplates;
         }
