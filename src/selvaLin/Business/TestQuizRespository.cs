@@ -12,12 +12,15 @@ namespace selvaLin.Business
     {
         const string Columns = "ItemGuid, ModuleGuid, ModuleId, LevelQuiz, Question, Answer, Expression";
 
+        static bool created;
+
         SqliteCommand Command(string sql, params object[] values)
         {
-            Directory.CreateDirectory(HttpRuntime.AppDomainAppPath + "App_Data");
+            if (!created) Directory.CreateDirectory(HttpRuntime.AppDomainAppPath + "App_Data");
             SqliteConnection cn = new SqliteConnection(ConfigurationManager.ConnectionStrings["TestQuiz"].ConnectionString);
             cn.Open();
-            new SqliteCommand("CREATE TABLE IF NOT EXISTS TestQuiz (ItemGuid TEXT PRIMARY KEY, ModuleGuid TEXT, ModuleId INTEGER, LevelQuiz INTEGER, Question TEXT, Answer TEXT, Expression TEXT)", cn).ExecuteNonQuery();
+            if (!created) new SqliteCommand("CREATE TABLE IF NOT EXISTS TestQuiz (ItemGuid TEXT PRIMARY KEY, ModuleGuid TEXT, ModuleId INTEGER, LevelQuiz INTEGER, Question TEXT, Answer TEXT, Expression TEXT)", cn).ExecuteNonQuery();
+            created = true;
             SqliteCommand cmd = new SqliteCommand(sql, cn);
             for (int i = 0; i < values.Length; i++)
                 cmd.Parameters.AddWithValue("@p" + i, values[i] is Guid ? values[i].ToString() : values[i]);
