@@ -84,7 +84,7 @@ namespace selvaLin.TestQuiz.Admin
             LoadSettings();
             PopulateLabels();
             PopulateControls();
-            BindCbox();        
+            if (!IsPostBack) BindCbox();
             if (!IsPostBack) BindGrid();
         }
         private void BindCbox()
