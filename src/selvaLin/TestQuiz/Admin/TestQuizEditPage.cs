@@ -52,23 +52,23 @@ namespace selvaLin.TestQuiz.Admin
             if (IsPostBack==false)
             {
                 if (featureGuid == Guid.Empty) return;
-                TestQuizBUS itme = res.Fetch(featureGuid);
-                txtLevelQuiz.Text = itme.LevelQuiz.ToInvariantString();
-                edQuestion.Text = itme.Question;
-                txtAnswer.Text = itme.Answer;
-                txtExpression.Text = itme.Expression;
+                TestQuizBUS item = res.Fetch(featureGuid);
+                txtLevelQuiz.Text = item.LevelQuiz.ToInvariantString();
+                edQuestion.Text = item.Question;
+                txtAnswer.Text = item.Answer;
+                txtExpression.Text = item.Expression;
 
             }
         }
         private void btnSave_Click(object sender, EventArgs e)
         {
-            TestQuizBUS itme = featureGuid == Guid.Empty ? new TestQuizBUS() : res.Fetch(featureGuid);
-            itme.ModuleId = moduleId;
-            itme.LevelQuiz = int.Parse(txtLevelQuiz.Text);
-            itme.Question = edQuestion.Text;
-            itme.Expression = txtExpression.Text;
-            itme.Answer = txtAnswer.Text;
-            res.Save(itme);
+            TestQuizBUS item = featureGuid == Guid.Empty ? new TestQuizBUS() : res.Fetch(featureGuid);
+            item.ModuleId = moduleId;
+            item.LevelQuiz = int.Parse(txtLevelQuiz.Text);
+            item.Question = edQuestion.Text;
+            item.Expression = txtExpression.Text;
+            item.Answer = txtAnswer.Text;
+            res.Save(item);
         }
 
         private void PopulateLabels()
