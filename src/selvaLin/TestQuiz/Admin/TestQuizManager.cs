@@ -130,13 +130,13 @@ namespace selvaLin.TestQuiz.Admin
         }
         private void Save()
         {
-            TestQuizBUS tes = new TestQuizBUS();
-            tes.ModuleGuid = ModuleGuid;
-            tes.ModuleId = ModuleId;
-            tes.LevelQuiz = int.Parse(cbLevelQuiz.SelectedValue);
-            tes.Question = edQuestion.Text;
-            tes.Answer = edAnswer.Text;
-            res.Save(tes);
+            TestQuizBUS quiz = new TestQuizBUS();
+            quiz.ModuleGuid = ModuleGuid;
+            quiz.ModuleId = ModuleId;
+            quiz.LevelQuiz = int.Parse(cbLevelQuiz.SelectedValue);
+            quiz.Question = edQuestion.Text;
+            quiz.Answer = edAnswer.Text;
+            res.Save(quiz);
 
             BindGrid();
         }
